@@ -3,6 +3,15 @@ using UnityEngine;
 
 [Serializable]
 public partial class TOD : MonoBehaviour {
+    public float speed, slider, slider2, Hour, Tod;
+    public Light sun;
+    public bool IncludeWater;
+    public GameObject Water;
+    public Material SkyBoxMaterial1, SkyBoxMaterial2;
+    public Color SunNight, SunDay, WaterNight, WaterDay, NightTint, DuskTint, MorningTint, MiddayTint,
+        NightAmbientLight, DuskAmbientLight, MorningAmbientLight, MiddayAmbientLight,
+        NightFogColor, DuskFogColor, MorningFogColor, MiddayFogColor;
+
     /// <summary>
     /// With 50, slider gains deltaTime/50 per call, roughly 50 seconds per day.
     /// </summary>
