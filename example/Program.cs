@@ -25,7 +25,7 @@ public static class Program {
         Time.deltaTime = args.Length > 1 ? float.Parse(args[1]) : 1;
         var tod = Scene(water);
         while (frames-- > 0) {
-            tod.OnGUI();
+            tod.Update();
             var sky = RenderSettings.skybox;
             Console.WriteLine($"hour {tod.Hour:F2} pitch {tod.sun.transform.localEulerAngles.x:F1} intensity {tod.sun.intensity:F2} " +
                 $"sun {tod.sun.color} sky {(sky == tod.SkyBoxMaterial1 ? 1 : 2)} blend {sky.GetFloat("_Blend"):F2} tint {sky.GetColor("_Tint")} " +

@@ -19,7 +19,7 @@ public partial class TOD : MonoBehaviour {
         speed = 50;
     }
 
-    public virtual void OnGUI() {
+    public virtual void Update() {
         var mybool = true;
         if (!(slider < 1f))
             slider = 0;

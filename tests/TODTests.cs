@@ -6,8 +6,8 @@ public class TODTests {
         var tod = Program.Scene(water);
         Time.deltaTime = 0;
         tod.slider = slider;
-        tod.OnGUI();
-        tod.OnGUI();
+        tod.Update();
+        tod.Update();
         return tod;
     }
 
@@ -17,8 +17,8 @@ public class TODTests {
     public void ClockWrapsAtMidnightThenAdvances() {
         var tod = At(1);
         Time.deltaTime = 1;
-        tod.OnGUI();
-        tod.OnGUI();
+        tod.Update();
+        tod.Update();
         Assert.Equal(.02f * 24, tod.Hour, 3);
     }
 
