@@ -20,7 +20,6 @@ public partial class TOD : MonoBehaviour {
     }
 
     public virtual void Update() {
-        var mybool = true;
         if (!(slider < 1f))
             slider = 0;
         Hour = slider * 24;
@@ -30,7 +29,7 @@ public partial class TOD : MonoBehaviour {
         slider += Time.deltaTime / speed;
         // Color.Lerp clamps, so the sun holds SunDay from noon on.
         sun.color = Color.Lerp(SunNight, SunDay, slider * 2);
-        if (IncludeWater == mybool)
+        if (IncludeWater)
             Water.GetComponent<Renderer>().material.SetColor("_horizonColor", Color.Lerp(WaterNight, WaterDay, slider2 * 2 - 0.2f));
 
         // ----------------CYCLE DSAYTIME--------------
