@@ -48,7 +48,7 @@ public partial class TOD : MonoBehaviour {
         if (!(Tod >= 4)) {
             RenderSettings.skybox = SkyBoxMaterial1;
             RenderSettings.skybox.SetFloat("_Blend", 0f);
-            (SkyBoxMaterial1).SetColor("_Tint", NightTint);
+            SkyBoxMaterial1.SetColor("_Tint", NightTint);
             RenderSettings.ambientLight = NightAmbientLight;
             RenderSettings.fogColor = NightFogColor;
         }
@@ -58,7 +58,7 @@ public partial class TOD : MonoBehaviour {
             RenderSettings.skybox = SkyBoxMaterial1;
             RenderSettings.skybox.SetFloat("_Blend", 0f);
             RenderSettings.skybox.SetFloat("_Blend", Tod / 2 - 2);
-            (SkyBoxMaterial1).SetColor("_Tint", Color.Lerp(NightTint, DuskTint, (Tod / 2) - 2));
+            SkyBoxMaterial1.SetColor("_Tint", Color.Lerp(NightTint, DuskTint, (Tod / 2) - 2));
             RenderSettings.ambientLight = Color.Lerp(NightAmbientLight, DuskAmbientLight, (Tod / 2) - 2);
             RenderSettings.fogColor = Color.Lerp(NightFogColor, DuskFogColor, (Tod / 2) - 2);
         }
@@ -66,7 +66,7 @@ public partial class TOD : MonoBehaviour {
             RenderSettings.skybox = SkyBoxMaterial2;
             RenderSettings.skybox.SetFloat("_Blend", 0f);
             RenderSettings.skybox.SetFloat("_Blend", (Tod / 2) - 3);
-            (SkyBoxMaterial2).SetColor("_Tint", Color.Lerp(DuskTint, MorningTint, Tod / 2 - 3));
+            SkyBoxMaterial2.SetColor("_Tint", Color.Lerp(DuskTint, MorningTint, Tod / 2 - 3));
             RenderSettings.ambientLight = Color.Lerp(DuskAmbientLight, MorningAmbientLight, Tod / 2 - 3);
             RenderSettings.fogColor = Color.Lerp(DuskFogColor, MorningFogColor, Tod / 2 - 3);
         }
